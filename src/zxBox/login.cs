@@ -46,7 +46,7 @@ namespace zxBox
             if (File.Exists(_runDir + iniFileName))
             {
                 this.BackgroundImageLayoutStore = ImageLayout.Stretch;
-                this.BackgroundImage = Image.FromFile(_runDir + iniFileName);
+                this.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(_runDir + iniFileName)));
             }
 
             pc_code.Text = getDiskID();
