@@ -141,7 +141,7 @@ namespace zxBox
                 prjPath = fbd.SelectedPath.Trim();
                 // The project name is the last path segment. For a drive root such as C:\, this
                 // segment is empty.
-                string[] tmpList = prjPath.Split('\\');
+                string[] tmpList = prjPath.Split('\\', '/');
 
                 if (_mainObj.DB_AddProject(tmpList[tmpList.Length - 1], prjPath))
                 {

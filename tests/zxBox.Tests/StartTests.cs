@@ -9,19 +9,13 @@ namespace zxBox.Tests
     //J1 启动、J2 登录、J17 日志、J18 恢复窗口、J19 退出
     public class StartTests
     {
-        //测试自己给出登录结果（授权检查本身不绕过）
-        public static global::zxBox.zxBox StartBehindLogin()
-        {
-            Ui.Expect(Ui.Dlg<Login>(l => { l.mResult = true; l.Close(); }));
-            return new global::zxBox.zxBox(new string[0]);
-        }
-
         [Fact]
         public void Start_LogsStartsMeasuringThreadAndExitLogs()
         {
             Ui.Run(() =>
             {
-                var main = StartBehindLogin();
+                Ui.Expect(Ui.Dlg<Login>(l => { l.mResult = true; l.Close(); }));
+                var main = new global::zxBox.zxBox(new string[0]);
                 Assert.False(main.IsDisposed);
                 Assert.Contains("系统启动", Ui.Log());
                 Assert.True(Ui.Get<Thread>(main, "mMeasureThread").IsAlive);
@@ -81,8 +75,7 @@ namespace zxBox.Tests
         {
             Ui.Run(() =>
             {
-                var main = StartBehindLogin();
-                main.Show();
+                var main = Flow.Start();
                 main.WindowState = FormWindowState.Minimized;
                 Message other = Message.Create(main.Handle, 0x0010, IntPtr.Zero, IntPtr.Zero);
                 Assert.False(main.PreFilterMessage(ref other));
@@ -97,8 +90,7 @@ namespace zxBox.Tests
         {
             Ui.Run(() =>
             {
-                var main = StartBehindLogin();
-                main.Show();
+                var main = Flow.Start();
                 main.Notify_Exit(null, EventArgs.Empty);
                 Assert.True(main.IsDisposed);
                 Assert.Contains("系统退出", Ui.Log());

@@ -18,6 +18,7 @@ namespace zxBox.Tests
         public static readonly List<string> Messages = new List<string>();
         static readonly Queue<Tuple<Func<Form, bool>, Action<Form>>> answers = new Queue<Tuple<Func<Form, bool>, Action<Form>>>();
         static readonly HashSet<Form> known = new HashSet<Form>();
+        static Exception handlerError;
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
         //程序以运行目录为当前目录：Workspace.db、login.ini、日志都在这里
@@ -46,12 +47,14 @@ namespace zxBox.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             });
             answers.Clear();
+            handlerError = null;
             Messages.Clear();
             known.Clear();
+            t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
             Assert.True(t.Join(seconds * 1000), "界面测试超时");
-            if (error != null) throw new Exception("界面测试失败", error);
+            if (error != null || handlerError != null) throw new Exception("界面测试失败", handlerError ?? error);
             Assert.Empty(answers);
         }
 
@@ -82,7 +85,13 @@ namespace zxBox.Tests
                 if (!f.Visible || known.Contains(f) || f is WaitDlg || f is global::zxBox.zxBox) continue;
                 if (answers.Count == 0 || !answers.Peek().Item1(f)) continue;
                 known.Add(f);
-                answers.Dequeue().Item2(f);
+                //交给消息循环执行，操作中弹出的对话框才能继续被应答
+                Action<Form> act = answers.Dequeue().Item2;
+                f.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try { act(f); }
+                    catch (Exception ex) { if (handlerError == null) handlerError = ex; f.Close(); }
+                }));
             }
         }
 
