@@ -31,7 +31,7 @@ namespace zxBox.Tests
 
                     Flow.SetPort(main, "/dev/ttyUSB_zxt4", "5000", "2");
                     DataRow row = main.DB_ReadPrjSetting(path).Rows[0];
-                    Assert.Equal(new object[] { "1", "/dev/ttyUSB_zxt4", "9600", "5000", "2" }, row.ItemArray);
+                    Assert.Equal(new object[] { "1", "/dev/ttyUSB_zxt4", "38400", "5000", "2" }, row.ItemArray);
                     Assert.Equal(5000, main.mUartParam.timeout);
 
                     Ui.Expect(Ui.Dlg<Setting>(s =>

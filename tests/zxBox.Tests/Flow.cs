@@ -116,7 +116,7 @@ namespace zxBox.Tests
             Ui.Expect(Ui.Dlg<Setting>(s =>
             {
                 Ui.Get<ComboBox>(s, "com_no").SelectedItem = port;
-                Ui.Get<ComboBox>(s, "com_baudrate").SelectedItem = "9600";
+                Ui.Get<ComboBox>(s, "com_baudrate").SelectedItem = "38400";
                 Ui.Get<ComboBox>(s, "com_timeout").SelectedItem = timeout;
                 Ui.Get<ComboBox>(s, "com_retry").SelectedItem = retry;
                 Ui.Click(s, "btn_confirm");
