@@ -113,18 +113,18 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
     if (find_key(buf, section, key, &vs, &ve, &ls, &le, &se)) {
         /* 就地替换该行 */
         fwrite(buf, 1, ls - buf, f);
-        fprintf(f, "%s=%s\n", key, val);
+        fprintf(f, "%s=%s\r\n", key, val);
         fputs(le, f);
     } else if (se) {
         /* 节已存在：追加到节末 */
         fwrite(buf, 1, se - buf, f);
-        if (se > buf && se[-1] != '\n') fputc('\n', f);
-        fprintf(f, "%s=%s\n", key, val);
+        if (se > buf && se[-1] != '\n') fputs("\r\n", f);
+        fprintf(f, "%s=%s\r\n", key, val);
         fputs(se, f);
     } else {
         fputs(buf, f);
-        if (len > 0 && buf[len - 1] != '\n') fputc('\n', f);
-        fprintf(f, "[%s]\n%s=%s\n", section, key, val);
+        if (len > 0 && buf[len - 1] != '\n') fputs("\r\n", f);
+        fprintf(f, "[%s]\r\n%s=%s\r\n", section, key, val);
     }
     fclose(f);
     free(buf);
