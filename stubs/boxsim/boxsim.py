@@ -10,7 +10,7 @@
 - --silent 列出不应答的通道（从 1 起数），--shift 给所有频率加上偏移（模拟测点变化），
   --seconds 到时自行退出（0 表示一直运行）。
 """
-import argparse, os, pty, select, struct, sys, time, tty
+import argparse, os, pty, select, signal, struct, sys, time, tty
 
 
 def crc16(data):
@@ -65,6 +65,7 @@ def main():
     args = ap.parse_args()
     silent = {int(s) for s in args.silent.split(",") if s}
 
+    signal.signal(signal.SIGTERM, lambda *a: sys.exit(0))   # 结束时删除链接
     master, slave = pty.openpty()
     tty.setraw(slave)
     if os.path.lexists(args.port):
@@ -91,7 +92,8 @@ def main():
     except KeyboardInterrupt:
         pass
     finally:
-        os.remove(args.port)
+        if os.path.lexists(args.port):
+            os.remove(args.port)
 
 
 if __name__ == "__main__":

@@ -104,9 +104,11 @@ namespace zxBox.Tests
             return sim;
         }
 
+        //SIGTERM：模拟器删除链接后退出
         public static void StopSim(Process sim)
         {
-            if (!sim.HasExited) sim.Kill();
+            if (!sim.HasExited) Process.Start("kill", "-TERM " + sim.Id).WaitForExit();
+            if (!sim.WaitForExit(5000)) sim.Kill();
             sim.WaitForExit();
         }
 
