@@ -78,7 +78,6 @@ namespace DevExpress.XtraEditors.Repository
 {
     public enum TimeEditStyle
     {
-        SpinButtons,
         TouchUI
     }
 
@@ -142,7 +141,6 @@ namespace DevExpress.Utils
 {
     public enum FormatType
     {
-        None,
         DateTime
     }
 

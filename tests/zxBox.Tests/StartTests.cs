@@ -14,14 +14,11 @@ namespace zxBox.Tests
         {
             Ui.Run(() =>
             {
-                Ui.Expect(Ui.Dlg<Login>(l => { l.mResult = true; l.Close(); }));
-                var main = new global::zxBox.zxBox(new string[0]);
-                Assert.False(main.IsDisposed);
+                var main = Flow.Start();
                 Assert.Contains("系统启动", Ui.Log());
                 Assert.True(Ui.Get<Thread>(main, "mMeasureThread").IsAlive);
                 Assert.Equal(MeasureState.MEASURE_IDLE, main.Measure_GetState());
 
-                main.Show();
                 main.Close();
                 Assert.Contains("系统退出", Ui.Log());
             });
