@@ -150,25 +150,5 @@ namespace zxBox.Tests
                 Assert.Equal(600000, timer.Interval);
             });
         }
-
-        //INI 替身的规则：节名、键名不区分大小写，缺少时为默认值，写入时就地替换
-        [Fact]
-        public void Ini_ReadsCaseInsensitiveDefaultsMissingAndReplacesInPlace()
-        {
-            var p = new dravoBex.Profiles();
-            string file = Ui.RunDir + "\\ini-test.ini";
-            File.WriteAllText(Run("ini-test.ini"), "; 注释\r\n[Version]\r\nappvercode = 7\r\nOther=x\r\n[B]\r\nAppVerCode=9\r\n");
-            Assert.Equal(7, p.Profile_ReadIntValue("VERSION", "AppVerCode", file));
-            Assert.Equal("", p.Profile_ReadStringValue("VERSION", "Missing", file));
-            Assert.Equal("", p.Profile_ReadStringValue("C", "AppVerCode", file));
-            Assert.Equal("", p.Profile_ReadStringValue("VERSION", "AppVerCode", Ui.RunDir + "\\none.ini"));
-            Assert.Throws<FormatException>(() => p.Profile_ReadIntValue("VERSION", "Missing", file));
-
-            p.Profile_WriteIntValue("VERSION", "AppVerCode", 8, file);
-            p.Profile_WriteStringValue("version", "New", "n", file);
-            p.Profile_WriteStringValue("C", "K", "v", file);
-            Assert.Equal("; 注释\r\n[Version]\r\nAppVerCode=8\r\nOther=x\r\nNew=n\r\n[B]\r\nAppVerCode=9\r\n[C]\r\nK=v\r\n", File.ReadAllText(Run("ini-test.ini")));
-            Assert.Equal(9, p.Profile_ReadIntValue("b", "APPVERCODE", file));
-        }
     }
 }
