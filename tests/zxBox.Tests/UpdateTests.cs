@@ -107,7 +107,7 @@ namespace zxBox.Tests
                 Assert.Contains("UpgradeVerName=2.0\r\n", local);
                 Assert.Contains("AppVerCode=114", local);
                 Assert.True(File.Exists(Run("config_.ini")));
-                for (int i = 0; i < 100 && !File.Exists(Run("upgrade.args.txt")); i++) Thread.Sleep(100);
+                for (int i = 0; i < 100 && !(File.Exists(Run("upgrade.args.txt")) && new FileInfo(Run("upgrade.args.txt")).Length > 0); i++) Thread.Sleep(100);
                 Assert.Equal(site.Url + "pcTools/zxBox/|zxBox.exe|config.ini|config_.ini", File.ReadAllText(Run("upgrade.args.txt")));
             }
         }
