@@ -25,17 +25,17 @@ namespace melvaVio
                 HttpWebRequest httpReq = (HttpWebRequest)WebRequest.Create(startUrl);
                 httpReq.Timeout = 1000;
                 HttpWebResponse httpRes = (HttpWebResponse)httpReq.GetResponse();
-                Stream requestStream = httpRes.GetResponseStream();
-                Stream responseStream = new FileStream(FileName, FileMode.Create);
-                int count = requestStream.Read(bytes, 0, bytes.Length);
-                while (count > 0)
+                using (Stream requestStream = httpRes.GetResponseStream())
+                using (Stream responseStream = new FileStream(FileName, FileMode.Create))
                 {
-                    System.Windows.Forms.Application.DoEvents();
-                    responseStream.Write(bytes, 0, count);
-                    count = requestStream.Read(bytes, 0, bytes.Length);
+                    int count = requestStream.Read(bytes, 0, bytes.Length);
+                    while (count > 0)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        responseStream.Write(bytes, 0, count);
+                        count = requestStream.Read(bytes, 0, bytes.Length);
+                    }
                 }
-                responseStream.Close();
-                requestStream.Close();
                 return true;
             }
             catch

@@ -96,16 +96,16 @@ namespace zxBox
                 // The header has 11 fields in the same order as the row fields written below.
                 // Change both together.
                 string _str = "编号,温度(℃),初频,频率,频模,物理量,K值,A值,B值,C值,采集时间";
-                StreamWriter sw;                                        //文件写入流
-                // Passing false overwrites an existing file. Encoding.UTF8 writes a byte-order
-                // mark first.
-                sw = new StreamWriter(dlg.FileName, false, Encoding.UTF8);
+                StreamWriter sw = null;                                 //文件写入流
 
                 // The grid's source is the DataTable bound by the last query.
                 DataTable dt = (DataTable)this.data_list.DataSource;
 
                 try
                 {
+                    // Passing false overwrites an existing file. Encoding.UTF8 writes a byte-order
+                    // mark first.
+                    sw = new StreamWriter(dlg.FileName, false, Encoding.UTF8);
                     sw.WriteLine(_str);
                     DataTable dt2 = (DataTable)this.sensor_list.DataSource;
                     for (int i = 0; i < dt.Rows.Count; i++)
@@ -120,8 +120,8 @@ namespace zxBox
                 }
                 catch 
                 {
-                    // Any write error ends up only in the failure message. Rows already written
-                    // stay in the file.
+                    // Any open or write error ends up only in the failure message. Rows already
+                    // written stay in the file.
                     flag = false;
                 }
 

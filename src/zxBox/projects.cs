@@ -41,6 +41,7 @@ namespace zxBox
         {
             AddProject dlg = new AddProject();
             dlg.ShowDialog();
+            dlg.Dispose();
             if (dlg.mResult)
             {
                 // The duplicate check is case-sensitive and only covers rows currently bound to
@@ -140,10 +141,10 @@ namespace zxBox
             {
                 prjPath = fbd.SelectedPath.Trim();
                 // The project name is the last path segment. For a drive root such as C:\, this
-                // segment is empty.
+                // segment is empty and the root is not imported.
                 string[] tmpList = prjPath.Split('\\', '/');
 
-                if (_mainObj.DB_AddProject(tmpList[tmpList.Length - 1], prjPath))
+                if (tmpList[tmpList.Length - 1].Length > 0 && _mainObj.DB_AddProject(tmpList[tmpList.Length - 1], prjPath))
                 {
                     // An imported folder goes through DB_CreateProject as well, even though it
                     // already exists.
@@ -158,6 +159,7 @@ namespace zxBox
                     MessageBox.Show("导入工程失败", "提示", MessageBoxButtons.OK);
                 }
             }
+            fbd.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -80,7 +80,8 @@ namespace zxBox
 
         private void btn_confirm_Click(object sender, EventArgs e)
         {
-            // Only the port is checked here. The other three boxes are parsed as selected.
+            // Only the port is checked here. The other three boxes are parsed as selected; a box
+            // with no selection (a saved value not in its list) keeps the value passed in.
             if (com_no.SelectedItem == null)
             {
                 MessageBox.Show("请选择正确的COM口", "提示", MessageBoxButtons.OK);
@@ -88,9 +89,9 @@ namespace zxBox
             }
 
             mComName = com_no.SelectedItem.ToString();
-            mBaudrate = int.Parse(com_baudrate.SelectedItem.ToString());
-            mTimeout = int.Parse(com_timeout.SelectedItem.ToString());
-            mRetry = int.Parse(com_retry.SelectedItem.ToString());
+            mBaudrate = int.Parse((com_baudrate.SelectedItem ?? mBaudrate).ToString());
+            mTimeout = int.Parse((com_timeout.SelectedItem ?? mTimeout).ToString());
+            mRetry = int.Parse((com_retry.SelectedItem ?? mRetry).ToString());
             mResult = true;
             Close();
         }

@@ -43,6 +43,20 @@ namespace zxBox.Tests
                     Ui.Click(main, "btn_setting");
                     Assert.Equal(2, main.mUartParam.retry);
                     Assert.Equal("2", main.DB_ReadPrjSetting(path).Rows[0]["retry"]);
+
+                    //工程中保存的参数不在列表中：重新打开工程，确定后保留这些参数
+                    string[] saved = { "1", "/dev/ttyUSB_zxt4", "57600", "2000", "6" };
+                    main.DB_UpdatePrjSetting(path, saved);
+                    Ui.Expect(Ui.Dlg<Projects>(p =>
+                    {
+                        Flow.Select(Ui.Get<DataGridView>(p, "project_list"), "prjName", "J4");
+                        Ui.Click(p, "btn_open");
+                    }));
+                    Ui.Click(main, "btn_folder");
+                    Ui.Expect(Ui.Dlg<Setting>(s => Ui.Click(s, "btn_confirm")));
+                    Ui.Click(main, "btn_setting");
+                    Assert.Equal(saved, main.DB_ReadPrjSetting(path).Rows[0].ItemArray);
+                    Assert.Equal(2000, main.mUartParam.timeout);
                 });
             }
             finally

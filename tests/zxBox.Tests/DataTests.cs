@@ -46,17 +46,26 @@ namespace zxBox.Tests
                     Assert.Equal(new[] { "1001.00" }, rows.Select(r => r["sensorF"].ToString()));
 
                     //导出：文件名默认为 盒子_传感器.csv，保存在工程目录
-                    Ui.Expect(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm",
-                        f => f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick()), Ui.Msg(DialogResult.OK));
+                    var save = Tuple.Create<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm",
+                        f => f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick());
+                    Ui.Expect(save, Ui.Msg(DialogResult.OK));
                     Ui.Click(d, "btn_export");
                     string[] csv = File.ReadAllLines(Path.Combine(path, "D1_1001.csv"));
                     Assert.Equal("编号,温度(℃),初频,频率,频模,物理量,K值,A值,B值,C值,采集时间", csv[0]);
                     Assert.Equal("1001,,,1001.00,,,,,,," + now, csv[1]);
 
+                    //文件被其他程序占用：覆盖确认后提示失败
+                    using (new FileStream(Path.Combine(path, "D1_1001.csv"), FileMode.Open, FileAccess.Read, FileShare.None))
+                    {
+                        Ui.Expect(save, Ui.Msg(DialogResult.Yes), Ui.Msg(DialogResult.OK));
+                        Ui.Click(d, "btn_export");
+                    }
+                    Assert.Equal("保存数据失败", Ui.Messages.Last());
+
                     //删除：只删列出的行
                     Ui.Expect(Ui.Msg(DialogResult.Yes), Ui.Msg(DialogResult.OK));
                     Ui.Click(d, "btn_delete");
-                    Assert.Equal(new[] { "数据保存成功", "数据删除后将无法恢复,确认删除吗？", "数据已删除" }, Ui.Messages);
+                    Assert.Equal(new[] { "数据保存成功", "保存数据失败", "数据删除后将无法恢复,确认删除吗？", "数据已删除" }, Ui.Messages.Where(m => !m.EndsWith("Do you want to overwrite it?")));
 
                     //未选择传感器
                     Ui.Get<ComboBox>(d, "box_list").SelectedValue = "E1";

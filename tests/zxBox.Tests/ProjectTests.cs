@@ -69,6 +69,19 @@ namespace zxBox.Tests
                         f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick()));
                     Ui.Click(p, "btn_import");
                     Assert.True(Listed(p, Path.GetFileName(Ui.RunDir)));
+
+                    //选择根目录：名称为空，不导入
+                    Ui.Expect(Tuple.Create<System.Func<Form, bool>, System.Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
+                    {
+                        TreeView tree = f.Controls.OfType<TreeView>().Single();
+                        TreeNode computer = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => Convert.ToString(n.Tag) == "MyComputer://");
+                        computer.Expand();
+                        tree.SelectedNode = computer.Nodes.Cast<TreeNode>().Single(n => Convert.ToString(n.Tag) == "/");
+                        f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    }), Ui.Msg(DialogResult.OK));
+                    Ui.Click(p, "btn_import");
+                    Assert.Equal(new[] { "导入工程失败" }, Ui.Messages);
+                    Assert.False(Listed(p, ""));
                     p.Close();
                 }));
                 Ui.Click(main, "btn_folder");
