@@ -25,15 +25,15 @@ namespace melvaVio
                 HttpWebRequest httpReq = (HttpWebRequest)WebRequest.Create(startUrl);
                 httpReq.Timeout = 1000;
                 HttpWebResponse httpRes = (HttpWebResponse)httpReq.GetResponse();
-                using (Stream requestStream = httpRes.GetResponseStream())
-                using (Stream responseStream = new FileStream(FileName, FileMode.Create))
+                using (Stream responseStream = httpRes.GetResponseStream())
+                using (Stream fileStream = new FileStream(FileName, FileMode.Create))
                 {
-                    int count = requestStream.Read(bytes, 0, bytes.Length);
+                    int count = responseStream.Read(bytes, 0, bytes.Length);
                     while (count > 0)
                     {
                         System.Windows.Forms.Application.DoEvents();
-                        responseStream.Write(bytes, 0, count);
-                        count = requestStream.Read(bytes, 0, bytes.Length);
+                        fileStream.Write(bytes, 0, count);
+                        count = responseStream.Read(bytes, 0, bytes.Length);
                     }
                 }
                 return true;
