@@ -107,7 +107,6 @@ namespace zxBox
                     // mark first.
                     sw = new StreamWriter(dlg.FileName, false, Encoding.UTF8);
                     sw.WriteLine(_str);
-                    DataTable dt2 = (DataTable)this.sensor_list.DataSource;
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         _str = dt.Rows[i]["sensorSN"].ToString() + "," + dt.Rows[i]["sensorTemp"] + "," + dt.Rows[i]["sensorF0"] + "," + dt.Rows[i]["sensorF"] + "," + dt.Rows[i]["sensorM"] + "," +
