@@ -11,58 +11,50 @@ namespace zxBox.Tests
         [Fact]
         public void Setting_RefusesNoPortSavesChoiceAndCancelKeepsIt()
         {
-            var sim = Flow.StartSim("/dev/ttyUSB_zxt4");
-            try
+            Flow.WithSim("/dev/ttyUSB_zxt4", "", sim =>
             {
-                Ui.Run(() =>
+                var main = Flow.Start();
+                string path = Flow.OpenNewProject(main, "J4");
+                Ui.Expect(Ui.Dlg<Setting>(s =>
                 {
-                    var main = Flow.Start();
-                    string path = Flow.OpenNewProject(main, "J4");
-                    Ui.Expect(Ui.Dlg<Setting>(s =>
-                    {
-                        Assert.Contains("/dev/ttyUSB_zxt4", Ui.Get<ComboBox>(s, "com_no").Items.Cast<string>());
-                        Ui.Expect(Ui.Msg(DialogResult.OK));
-                        Ui.Click(s, "btn_confirm");
-                        Assert.Equal(new[] { "请选择正确的COM口" }, Ui.Messages);
-                        s.Close();
-                    }));
-                    Ui.Click(main, "btn_setting");
-                    Assert.Equal("", main.mUartParam.comName);
+                    Assert.Contains("/dev/ttyUSB_zxt4", Ui.Get<ComboBox>(s, "com_no").Items.Cast<string>());
+                    Ui.Expect(Ui.Msg(DialogResult.OK));
+                    Ui.Click(s, "btn_confirm");
+                    Assert.Equal(new[] { "请选择正确的COM口" }, Ui.Messages);
+                    s.Close();
+                }));
+                Ui.Click(main, "btn_setting");
+                Assert.Equal("", main.mUartParam.comName);
 
-                    Flow.SetPort(main, "/dev/ttyUSB_zxt4", "5000", "2");
-                    DataRow row = main.DB_ReadPrjSetting(path).Rows[0];
-                    Assert.Equal(new object[] { "1", "/dev/ttyUSB_zxt4", "38400", "5000", "2" }, row.ItemArray);
-                    Assert.Equal(5000, main.mUartParam.timeout);
+                Flow.SetPort(main, "/dev/ttyUSB_zxt4", "5000", "2");
+                DataRow row = main.DB_ReadPrjSetting(path).Rows[0];
+                Assert.Equal(new object[] { "1", "/dev/ttyUSB_zxt4", "38400", "5000", "2" }, row.ItemArray);
+                Assert.Equal(5000, main.mUartParam.timeout);
 
-                    Ui.Expect(Ui.Dlg<Setting>(s =>
-                    {
-                        Assert.Equal("/dev/ttyUSB_zxt4", Ui.Get<ComboBox>(s, "com_no").SelectedItem);
-                        Ui.Get<ComboBox>(s, "com_retry").SelectedItem = "4";
-                        Ui.Click(s, "btn_cancel");
-                    }));
-                    Ui.Click(main, "btn_setting");
-                    Assert.Equal(2, main.mUartParam.retry);
-                    Assert.Equal("2", main.DB_ReadPrjSetting(path).Rows[0]["retry"]);
+                Ui.Expect(Ui.Dlg<Setting>(s =>
+                {
+                    Assert.Equal("/dev/ttyUSB_zxt4", Ui.Get<ComboBox>(s, "com_no").SelectedItem);
+                    Ui.Get<ComboBox>(s, "com_retry").SelectedItem = "4";
+                    Ui.Click(s, "btn_cancel");
+                }));
+                Ui.Click(main, "btn_setting");
+                Assert.Equal(2, main.mUartParam.retry);
+                Assert.Equal("2", main.DB_ReadPrjSetting(path).Rows[0]["retry"]);
 
-                    //工程中保存的参数不在列表中：重新打开工程，确定后保留这些参数
-                    string[] saved = { "1", "/dev/ttyUSB_zxt4", "57600", "2000", "6" };
-                    main.DB_UpdatePrjSetting(path, saved);
-                    Ui.Expect(Ui.Dlg<Projects>(p =>
-                    {
-                        Flow.Select(Ui.Get<DataGridView>(p, "project_list"), "prjName", "J4");
-                        Ui.Click(p, "btn_open");
-                    }));
-                    Ui.Click(main, "btn_folder");
-                    Ui.Expect(Ui.Dlg<Setting>(s => Ui.Click(s, "btn_confirm")));
-                    Ui.Click(main, "btn_setting");
-                    Assert.Equal(saved, main.DB_ReadPrjSetting(path).Rows[0].ItemArray);
-                    Assert.Equal(2000, main.mUartParam.timeout);
-                });
-            }
-            finally
-            {
-                Flow.StopSim(sim);
-            }
+                //工程中保存的参数不在列表中：重新打开工程，确定后保留这些参数
+                string[] saved = { "1", "/dev/ttyUSB_zxt4", "57600", "2000", "6" };
+                main.DB_UpdatePrjSetting(path, saved);
+                Ui.Expect(Ui.Dlg<Projects>(p =>
+                {
+                    Flow.Select(Ui.Get<DataGridView>(p, "project_list"), "prjName", "J4");
+                    Ui.Click(p, "btn_open");
+                }));
+                Ui.Click(main, "btn_folder");
+                Ui.Expect(Ui.Dlg<Setting>(s => Ui.Click(s, "btn_confirm")));
+                Ui.Click(main, "btn_setting");
+                Assert.Equal(saved, main.DB_ReadPrjSetting(path).Rows[0].ItemArray);
+                Assert.Equal(2000, main.mUartParam.timeout);
+            }, 60);
         }
 
         [Fact]

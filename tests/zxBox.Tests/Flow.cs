@@ -112,6 +112,20 @@ namespace zxBox.Tests
             sim.WaitForExit();
         }
 
+        //在界面线程上运行 body，模拟器随后停止
+        public static void WithSim(string port, string args, Action<Process> body, int seconds = 90)
+        {
+            Process sim = StartSim(port, args);
+            try
+            {
+                Ui.Run(() => body(sim), seconds);
+            }
+            finally
+            {
+                StopSim(sim);
+            }
+        }
+
         //设置 -> 选择串口及参数 -> 确定
         public static void SetPort(global::zxBox.zxBox main, string port, string timeout, string retry)
         {
