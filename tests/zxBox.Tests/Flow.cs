@@ -3,7 +3,9 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -100,16 +102,20 @@ namespace zxBox.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
-            Assert.StartsWith("boxsim:", sim.StandardOutput.ReadLine());
+            Task<string> first = sim.StandardOutput.ReadLineAsync();
+            Assert.True(first.Wait(20000), "模拟器没有启动");
+            Assert.StartsWith("boxsim:", first.Result);
             return sim;
         }
 
-        //SIGTERM：模拟器删除链接后退出
+        [DllImport("libc")]
+        static extern int kill(int pid, int sig);
+
+        //SIGTERM：模拟器删除链接后退出；每一步都有时限，测试不会一直等待
         public static void StopSim(Process sim)
         {
-            if (!sim.HasExited) Process.Start("kill", "-TERM " + sim.Id).WaitForExit();
-            if (!sim.WaitForExit(5000)) sim.Kill();
-            sim.WaitForExit();
+            if (!sim.HasExited) kill(sim.Id, 15);
+            if (!sim.WaitForExit(5000)) kill(sim.Id, 9);
         }
 
         //在界面线程上运行 body，模拟器随后停止
