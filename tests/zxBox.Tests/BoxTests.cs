@@ -5,19 +5,19 @@ using Xunit;
 
 namespace zxBox.Tests
 {
-    //J4 串口设置、J5 添加、J6 编辑、J7 删除、J8 选择盒子
+    //串口设置，盒子的添加、编辑、删除、选择
     public class BoxTests
     {
         [Fact]
         public void Setting_RefusesNoPortSavesChoiceAndCancelKeepsIt()
         {
-            Flow.WithSim("/dev/ttyUSB_zxt4", "", sim =>
+            Flow.WithSim("/dev/ttyUSB_zxt_setting", "", sim =>
             {
                 var main = Flow.Start();
-                string path = Flow.OpenNewProject(main, "J4");
+                string path = Flow.OpenNewProject(main, "Setting");
                 Ui.Expect(Ui.Dlg<Setting>(s =>
                 {
-                    Assert.Contains("/dev/ttyUSB_zxt4", Ui.Get<ComboBox>(s, "com_no").Items.Cast<string>());
+                    Assert.Contains("/dev/ttyUSB_zxt_setting", Ui.Get<ComboBox>(s, "com_no").Items.Cast<string>());
                     Ui.Expect(Ui.Msg(DialogResult.OK));
                     Ui.Click(s, "btn_confirm");
                     Assert.Equal(new[] { "请选择正确的COM口" }, Ui.Messages);
@@ -26,14 +26,14 @@ namespace zxBox.Tests
                 Ui.Click(main, "btn_setting");
                 Assert.Equal("", main.mUartParam.comName);
 
-                Flow.SetPort(main, "/dev/ttyUSB_zxt4", "5000", "2");
+                Flow.SetPort(main, "/dev/ttyUSB_zxt_setting", "5000", "2");
                 DataRow row = main.DB_ReadPrjSetting(path).Rows[0];
-                Assert.Equal(new object[] { "1", "/dev/ttyUSB_zxt4", "38400", "5000", "2" }, row.ItemArray);
+                Assert.Equal(new object[] { "1", "/dev/ttyUSB_zxt_setting", "38400", "5000", "2" }, row.ItemArray);
                 Assert.Equal(5000, main.mUartParam.timeout);
 
                 Ui.Expect(Ui.Dlg<Setting>(s =>
                 {
-                    Assert.Equal("/dev/ttyUSB_zxt4", Ui.Get<ComboBox>(s, "com_no").SelectedItem);
+                    Assert.Equal("/dev/ttyUSB_zxt_setting", Ui.Get<ComboBox>(s, "com_no").SelectedItem);
                     Ui.Get<ComboBox>(s, "com_retry").SelectedItem = "4";
                     Ui.Click(s, "btn_cancel");
                 }));
@@ -42,11 +42,11 @@ namespace zxBox.Tests
                 Assert.Equal("2", main.DB_ReadPrjSetting(path).Rows[0]["retry"]);
 
                 //工程中保存的参数不在列表中：重新打开工程，确定后保留这些参数
-                string[] saved = { "1", "/dev/ttyUSB_zxt4", "57600", "2000", "6" };
+                string[] saved = { "1", "/dev/ttyUSB_zxt_setting", "57600", "2000", "6" };
                 main.DB_UpdatePrjSetting(path, saved);
                 Ui.Expect(Ui.Dlg<Projects>(p =>
                 {
-                    Flow.Select(Ui.Get<DataGridView>(p, "project_list"), "prjName", "J4");
+                    Flow.Select(Ui.Get<DataGridView>(p, "project_list"), "prjName", "Setting");
                     Ui.Click(p, "btn_open");
                 }));
                 Ui.Click(main, "btn_folder");
@@ -63,7 +63,7 @@ namespace zxBox.Tests
             Ui.Run(() =>
             {
                 var main = Flow.Start();
-                string path = Flow.OpenNewProject(main, "J5");
+                string path = Flow.OpenNewProject(main, "Boxes");
                 var boxes = Ui.Get<DataGridView>(main, "box_list");
 
                 //添加：地址默认 100，通道及分组一起保存

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace zxBox.Tests
 {
-    //J15 历史数据：查询、导出、删除列出的行
+    //历史数据：查询、导出、删除列出的行
     public class DataTests
     {
         static void Measure(global::zxBox.zxBox main, string path, string sn, string f, string time)
@@ -25,7 +25,7 @@ namespace zxBox.Tests
             Ui.Run(() =>
             {
                 var main = Flow.Start();
-                string path = Flow.OpenNewProject(main, "J15");
+                string path = Flow.OpenNewProject(main, "History");
                 Flow.AddBox(main, "盒子D", "D1", "100", 1);
                 Flow.AddBox(main, "盒子E", "E1", "101", 1);
                 Flow.Select(Ui.Get<DataGridView>(main, "box_list"), "boxSN", "D1");
@@ -87,7 +87,7 @@ namespace zxBox.Tests
             Ui.Run(() =>
             {
                 var main = Flow.Start();
-                Flow.OpenNewProject(main, "J15b");
+                Flow.OpenNewProject(main, "NoBox");
                 Ui.Expect(Ui.Dlg<DataManage>(d =>
                 {
                     Ui.Expect(Ui.Msg(DialogResult.OK));

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace zxBox.Tests
 {
-    //J3 工程管理
+    //工程管理
     public class ProjectTests
     {
         static bool Listed(Projects p, string name)
@@ -21,33 +21,33 @@ namespace zxBox.Tests
             Ui.Run(() =>
             {
                 var main = Flow.Start();
-                string path = Flow.OpenNewProject(main, "J3");
+                string path = Flow.OpenNewProject(main, "Project");
                 Assert.True(File.Exists(Path.Combine(path, "Project.db")));
                 Assert.Equal(path, main.mProjectPath);
                 Assert.EndsWith("(" + path + ")", main.Text);
                 Assert.True(Ui.Get<Button>(main, "btn_add_box").Enabled);
                 Assert.True(Ui.Get<Button>(main, "btn_read_all").Visible);
                 Assert.Equal("19200", main.DB_ReadPrjSetting(path).Rows[0]["baudrate"]);
-                string used = main.DB_ReadWorkspace().Rows.Cast<DataRow>().Single(r => "J3".Equals(r["prjName"]))["prjUsedTime"].ToString();
+                string used = main.DB_ReadWorkspace().Rows.Cast<DataRow>().Single(r => "Project".Equals(r["prjName"]))["prjUsedTime"].ToString();
                 Assert.False(string.IsNullOrEmpty(used));
 
                 Ui.Expect(Ui.Dlg<Projects>(p =>
                 {
                     //名称重复
-                    Ui.Expect(Flow.NewProjectDlg("J3", Ui.RunDir), Ui.Msg(DialogResult.OK));
+                    Ui.Expect(Flow.NewProjectDlg("Project", Ui.RunDir), Ui.Msg(DialogResult.OK));
                     Ui.Click(p, "btn_create");
                     Assert.Equal(new[] { "【工程名称】重复" }, Ui.Messages);
 
                     //删除当前工程，记录和文件夹都去掉
-                    Flow.Select(Ui.Get<DataGridView>(p, "project_list"), "prjName", "J3");
+                    Flow.Select(Ui.Get<DataGridView>(p, "project_list"), "prjName", "Project");
                     Ui.Expect(Ui.Msg(DialogResult.Yes));
                     Ui.Click(p, "btn_delete");
-                    Assert.False(Listed(p, "J3"));
+                    Assert.False(Listed(p, "Project"));
                     p.Close();
                 }));
                 Ui.Click(main, "btn_folder");
                 Assert.False(Directory.Exists(path));
-                Assert.Equal("确定删除工程【J3】吗？", Ui.Messages[1]);
+                Assert.Equal("确定删除工程【Project】吗？", Ui.Messages[1]);
 
                 //打开的工程已不存在：主窗口复位
                 Assert.False(Ui.Get<Button>(main, "btn_add_box").Enabled);

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace zxBox.Tests
 {
-    //J1 启动、J2 登录、J17 日志、J18 恢复窗口、J19 退出
+    //启动、登录、日志、恢复窗口、退出
     public class StartTests
     {
         [Fact]

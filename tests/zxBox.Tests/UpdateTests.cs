@@ -10,7 +10,7 @@ using Xunit;
 
 namespace zxBox.Tests
 {
-    //J16 检查更新：测试自己的站点在 127.0.0.1 上，一分钟后自行停止
+    //检查更新：测试自己的站点在 127.0.0.1 上，一分钟后自行停止
     public class UpdateTests
     {
         class Site : IDisposable
